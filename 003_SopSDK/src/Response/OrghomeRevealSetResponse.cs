@@ -1,0 +1,21 @@
+using System;
+using SopSDK.Utils;
+using SopSDK.BizContent;
+using Newtonsoft.Json.Linq;
+
+namespace SopSDK.Response
+{
+	/// <summary>
+	/// 应用集展示设置响应
+	/// </summary>
+	[Serializable]
+	public class OrghomeRevealSetResponse : SopResponse
+	{
+        /// <summary>
+        /// The reply carries no business fields, so there is nothing to read.
+        /// </summary>
+        public override void BuildBizResult()
+        {
+        }
+	}
+}
