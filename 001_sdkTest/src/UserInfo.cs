@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Security.Cryptography.X509Certificates;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using Newtonsoft.Json.Linq;
 
 namespace sdkTest

@@ -1,5 +1,5 @@
 using System;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using SopSDK.Response;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SopSDK.Response;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 
 namespace SopSDK.Request
 {

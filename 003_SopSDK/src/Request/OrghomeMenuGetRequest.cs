@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SopSDK.Response;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 
 namespace SopSDK.Request
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SopSDK.Response;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using SopSDK.BizContent;
 
 namespace SopSDK.Request

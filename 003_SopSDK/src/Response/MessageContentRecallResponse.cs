@@ -1,5 +1,5 @@
 using System;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using Newtonsoft.Json.Linq;
 
 namespace SopSDK.Response

@@ -1,5 +1,5 @@
 using System;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using SopSDK.BizContent;
 using Newtonsoft.Json.Linq;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SopSDK.Utils;
+using ScsSDK.Utils;
 using SopSDK.BizContent;
 using Newtonsoft.Json.Linq;
 
