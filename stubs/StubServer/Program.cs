@@ -1,6 +1,8 @@
 // Stand-in for the two open platforms that ScsSDK and SopSDK post to. It checks each request's
 // sign with the caller's public key, keeps what it is sent in memory, answers from that and signs
-// every reply with the platform's private key (keys in stubs/keys).
+// every reply with the platform's private key (keys in stubs/keys). It also stands in for the COS
+// login and the upload API that 001_sdkTest calls, answering by path whatever the host, so the
+// program reaches it as its HTTP proxy; their records are in data.json.
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
@@ -31,6 +33,11 @@ public class Stub
         var stub = new Stub(AppContext.BaseDirectory);
         app.MapPost("/scs/{**method}", (string method, HttpRequest request) => stub.Handle(stub.Scs, method, request));
         app.MapPost("/sop/{**method}", (string method, HttpRequest request) => stub.Handle(stub.Sop, method, request));
+        app.MapGet("/CosCenter.aspx", (string cosNum) => stub.School(cosNum) is JsonNode school
+            ? Results.Json(new JsonObject { ["F_CosUrl"] = (string)school["cosUrl"] }) : Results.NotFound());
+        app.MapPost("/m_IntegratedMenu/CosApp.aspx", stub.Login);
+        app.MapPost("/{cos}/m_IntegratedMenu/CosApp.aspx", stub.Login);
+        app.MapPost("/s3/fileUpload", stub.FileUpload);
         app.MapGet("/files/{id}/{name}", (string id) => stub.files.TryGetValue(id, out var file) ? Results.File(file.Bytes, file.Type) : Results.NotFound());
         return app;
     }
@@ -218,21 +225,47 @@ public class Stub
 
     private string Upload(Call call, string name, bool imageOnly)
     {
-        var file = call.Files.GetFile(name) ?? throw new PlatformError("isv.missing-file", name + " is required");
+        return Save(call.Request, call.Files.GetFile(name) ?? throw new PlatformError("isv.missing-file", name + " is required"), imageOnly);
+    }
+
+    // Keeps the file's bytes and gives the URL that serves them back.
+    private string Save(HttpRequest request, IFormFile file, bool imageOnly)
+    {
         using var stream = new MemoryStream();
         file.CopyTo(stream);
         if (imageOnly && !IsImage(stream.ToArray()))
         {
-            throw new PlatformError("isv.invalid-image", name + " is not a jpg, gif or png image");
+            throw new PlatformError("isv.invalid-image", file.Name + " is not a jpg, gif or png image");
         }
-        return Save(call.Request, Path.GetFileName(file.FileName), stream.ToArray(), file.ContentType);
+        string id = Interlocked.Increment(ref next).ToString();
+        files[id] = (stream.ToArray(), file.ContentType ?? "application/octet-stream");
+        return $"{request.Scheme}://{request.Host}/files/{id}/{Uri.EscapeDataString(Path.GetFileName(file.FileName))}";
     }
 
-    private string Save(HttpRequest request, string name, byte[] bytes, string type)
+    private JsonNode School(string cosNum) => data["schools"].AsArray().FirstOrDefault(school => (string)school["cosNum"] == cosNum);
+
+    private async Task<IResult> Login(HttpRequest request)
     {
-        string id = Interlocked.Increment(ref next).ToString();
-        files[id] = (bytes, type ?? "application/octet-stream");
-        return $"{request.Scheme}://{request.Host}/files/{id}/{Uri.EscapeDataString(name)}";
+        var form = await request.ReadFormAsync();
+        var user = School(form["cosNum"])?["users"].AsArray()
+            .FirstOrDefault(user => (string)user["account"] == form["userName"] && (string)user["password"] == form["passWord"]);
+        return Results.Json(user != null
+            ? new JsonObject { ["ret"] = "1", ["userName"] = (string)user["userName"] }
+            : new JsonObject { ["ret"] = "0", ["msg"] = "アカウント又はパスワードが正しくありません。" });
+    }
+
+    private async Task<IResult> FileUpload(HttpRequest request)
+    {
+        var form = await request.ReadFormAsync();
+        if (!data["secretKeys"].AsArray().Any(key => (string)key == form["secretKey"]))
+        {
+            return Results.Json(new JsonObject { ["code"] = "401", ["errMsg"] = "secretKey is not valid" });
+        }
+        if (form.Files.GetFile("uploadFile") is not IFormFile file)
+        {
+            return Results.Json(new JsonObject { ["code"] = "400", ["errMsg"] = "uploadFile is required" });
+        }
+        return Results.Json(new JsonObject { ["code"] = "200", ["result"] = new JsonObject { ["fileUrl"] = Save(request, file, false) } });
     }
 
     private static bool IsImage(byte[] b) => b.Length > 3
