@@ -233,12 +233,13 @@ public class Stub
     {
         using var stream = new MemoryStream();
         file.CopyTo(stream);
-        if (imageOnly && !IsImage(stream.ToArray()))
+        byte[] bytes = stream.ToArray();
+        if (imageOnly && !IsImage(bytes))
         {
             throw new PlatformError("isv.invalid-image", file.Name + " is not a jpg, gif or png image");
         }
         string id = Interlocked.Increment(ref next).ToString();
-        files[id] = (stream.ToArray(), file.ContentType ?? "application/octet-stream");
+        files[id] = (bytes, file.ContentType ?? "application/octet-stream");
         return $"{request.Scheme}://{request.Host}/files/{id}/{Uri.EscapeDataString(Path.GetFileName(file.FileName))}";
     }
 

@@ -34,10 +34,11 @@ namespace ScsSDK.Utils
 
         public string DoPost(string url, IDictionary<string, string> textParams, IDictionary<string, FileItem> fileParams, string charset)
         {
+            Encoding encoding = Encoding.GetEncoding(charset);
             var content = new MultipartFormDataContent();
             foreach (var param in textParams.Where(p => p.Value != null))
             {
-                content.Add(new StringContent(param.Value, Encoding.GetEncoding(charset)), param.Key);
+                content.Add(new StringContent(param.Value, encoding), param.Key);
             }
             foreach (var param in fileParams.Where(p => p.Value != null))
             {
