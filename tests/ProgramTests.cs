@@ -39,6 +39,7 @@ public class ProgramTests
         string path = Path.GetTempFileName();
         File.WriteAllText(path, "report");
         string url = Run("upload", "sk-upload-0001", path);
+        Assert.StartsWith("https://upload-api.example/", url);
         Assert.Equal("report", new HttpClient().GetStringAsync(url).Result);
     }
 

@@ -86,9 +86,9 @@ namespace sdkTest
                     msg = returnJo.GetValue("msg").ToString();
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                msg = "ログインできません！ \r\n アカウント、パスワード及び學校番号をもう一度確認してください。";
+                msg = "ログインできません！ \r\n アカウント、パスワード及び學校番号をもう一度確認してください。\r\n " + e.Message;
                 return false;
             }
           

@@ -2,12 +2,17 @@
 // sign with the caller's public key, keeps what it is sent in memory, answers from that and signs
 // every reply with the platform's private key (keys in stubs/keys). It also stands in for the COS
 // login and the upload API that 001_sdkTest calls, answering by path whatever the host, so the
-// program reaches it as its HTTP proxy; their records are in data.json.
+// program reaches it as its HTTP proxy (the upload API over HTTPS, see Tunnel); their records are
+// in data.json.
 using System.Collections.Concurrent;
+using System.IO.Pipelines;
+using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Connections;
 
 Stub.Build(args).Run();
 
@@ -29,7 +34,15 @@ public class Stub
 
     public static WebApplication Build(string[] args)
     {
-        var app = WebApplication.CreateBuilder(args).Build();
+        WebApplication app = null;
+        var builder = WebApplication.CreateBuilder(args);
+        builder.WebHost.ConfigureKestrel(options =>
+        {
+            options.ConfigureHttpsDefaults(https => https.ServerCertificate = X509Certificate2.CreateFromPemFile(
+                Path.Combine(AppContext.BaseDirectory, "keys", "tls_cert.pem"), Path.Combine(AppContext.BaseDirectory, "keys", "tls_private.pem")));
+            options.ConfigureEndpointDefaults(listen => listen.Use(next => connection => Tunnel(connection, next, app)));
+        });
+        app = builder.Build();
         var stub = new Stub(AppContext.BaseDirectory);
         app.MapPost("/scs/{**method}", (string method, HttpRequest request) => stub.Handle(stub.Scs, method, request));
         app.MapPost("/sop/{**method}", (string method, HttpRequest request) => stub.Handle(stub.Sop, method, request));
@@ -40,6 +53,27 @@ public class Stub
         app.MapPost("/s3/fileUpload", stub.FileUpload);
         app.MapGet("/files/{id}/{name}", (string id) => stub.files.TryGetValue(id, out var file) ? Results.File(file.Bytes, file.Type) : Results.NotFound());
         return app;
+    }
+
+    // As a proxy, answers CONNECT by joining the connection to the stand-in's own https URL, where
+    // the certificate in keys/tls_cert.pem serves upload-api.example; other connections go on as HTTP.
+    private static async Task Tunnel(ConnectionContext connection, ConnectionDelegate next, WebApplication app)
+    {
+        PipeReader input = connection.Transport.Input;
+        ReadResult read = await input.ReadAsync();
+        if (Encoding.ASCII.GetString(read.Buffer.Slice(0, Math.Min(8, read.Buffer.Length))) != "CONNECT ")
+        {
+            input.AdvanceTo(read.Buffer.Start);
+            await next(connection);
+            return;
+        }
+        input.AdvanceTo(read.Buffer.End);
+        await connection.Transport.Output.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
+        var https = new Uri(app.Urls.First(url => url.StartsWith("https:")));
+        using var server = new TcpClient();
+        await server.ConnectAsync(https.Host, https.Port);
+        NetworkStream stream = server.GetStream();
+        await Task.WhenAny(input.CopyToAsync(stream), stream.CopyToAsync(connection.Transport.Output));
     }
 
     private async Task<IResult> Handle(Func<string, Call, object> route, string method, HttpRequest request)

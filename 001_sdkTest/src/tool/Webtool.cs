@@ -98,7 +98,7 @@ namespace sdkTest.tool
             IDictionary<String, String> textParams = new Dictionary<String, String>();
             textParams.Add("secretKey", secret);
 
-            string url = "http://upload-api.example/s3/fileUpload";
+            string url = "https://upload-api.example/s3/fileUpload";
 
             string result = null;
             if (fileparams != null)
