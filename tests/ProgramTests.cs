@@ -4,7 +4,7 @@ using System.Net.Http;
 using Xunit;
 
 /// <summary>
-/// 001_sdkTest as it is started, with its fixed hosts reached through the stand-in as a proxy.
+/// sdkTest as it is started, with its fixed hosts reached through the stand-in as a proxy.
 /// </summary>
 [Collection("stub")]
 public class ProgramTests

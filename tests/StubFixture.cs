@@ -12,7 +12,7 @@ using Xunit;
 
 /// <summary>
 /// Starts the stand-in on a free port of 127.0.0.1 for the tests of the "stub" collection, points
-/// both SDKs at it and sends every request through it as a proxy, as 001_sdkTest's hosts are fixed.
+/// both SDKs at it and sends every request through it as a proxy, as sdkTest's hosts are fixed.
 /// Its certificate for the upload API is trusted (as the current user's root) while the tests run.
 /// </summary>
 public class StubFixture : IDisposable

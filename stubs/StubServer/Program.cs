@@ -1,7 +1,7 @@
 // Stand-in for the two open platforms that ScsSDK and SopSDK post to. It checks each request's
 // sign with the caller's public key, keeps what it is sent in memory, answers from that and signs
 // every reply with the platform's private key (keys in stubs/keys). It also stands in for the COS
-// login and the upload API that 001_sdkTest calls, answering by path whatever the host, so the
+// login and the upload API that sdkTest calls, answering by path whatever the host, so the
 // program reaches it as its HTTP proxy (the upload API over HTTPS, see Tunnel); their records are
 // in data.json.
 using System.Collections.Concurrent;
