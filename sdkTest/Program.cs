@@ -21,7 +21,7 @@ namespace sdkTest
                 }
                 else if (args.Length == 3 && args[0] == "upload")
                 {
-                    FileUploadRsp rsp = Webtool.callUpdate(args[1], new FileItem(args[2]));
+                    FileUploadRsp rsp = Webtool.callUpload(args[1], new FileItem(args[2]));
                     Console.WriteLine(rsp.FileUrl ?? rsp.Code + " " + (rsp.ErrMsg ?? rsp.Msg));
                 }
                 else

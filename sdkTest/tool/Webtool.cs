@@ -85,7 +85,7 @@ namespace sdkTest.tool
     public class Webtool
     {
 
-        public static FileUploadRsp callUpdate(string secret, FileItem file)
+        public static FileUploadRsp callUpload(string secret, FileItem file)
         {
 
             FileUploadRsp rsp = null;
