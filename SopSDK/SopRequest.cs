@@ -13,7 +13,7 @@ namespace SopSDK
 		private String sign_type;
 		private String charset;
 		private String version;
-		private System.String timestamp;
+		private String timestamp;
 
 		protected String SignType
 		{

@@ -177,8 +177,7 @@ namespace SopSDK
             IDictionary<string,string> signDictionary=Json.ToObject<IDictionary<string,string>>(body);
             // The charset and sign type are fixed to utf-8 and RSA2 here, whatever sign_type and
             // charset the reply carried.
-            bool validation = Rsa2Util.RSACheck(signDictionary,publicKeyPem,"utf-8","RSA2",isKeyFromFile);
-            return validation;
+            return Rsa2Util.RSACheck(signDictionary,publicKeyPem,"utf-8","RSA2",isKeyFromFile);
         }
 
         /// <summary>
